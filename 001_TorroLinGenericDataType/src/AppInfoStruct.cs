@@ -832,10 +832,9 @@ namespace TorroLin.Generic.DataType
             this.Clear();
             foreach (char c in items)
             {
-                // Convert.ToInt32(char) stores the character code, not the digit value. For
-                // example, "12" stores 49 and 50, and ToString then returns "4950". This overload
-                // and ToString therefore do not give back the original text.
-                Add(Convert.ToInt32(c));
+                // Each character is one answer digit, so "12" stores 1 and 2, and ToString gives
+                // back "12".
+                Add(Convert.ToInt32(c.ToString()));
 
             }
 
@@ -2279,9 +2278,8 @@ namespace TorroLin.Generic.DataType
             this.Clear();
             foreach (char c in items)
             {
-                // Each character is stored as its character code, so "3" becomes 51, not 3.
-                // ToString prints these codes back as decimal numbers.
-                Add(Convert.ToInt32(c));
+                // Each character is stored as its digit value, so "3" becomes 3.
+                Add(Convert.ToInt32(c.ToString()));
 
             }
 

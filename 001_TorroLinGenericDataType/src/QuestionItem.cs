@@ -321,6 +321,7 @@ namespace TorroLin.Generic.DataType
                 __knowledgePoint.Country = this.QuestionKnowledgePoint.Country;
                 __knowledgePoint.Grp_code = this.QuestionKnowledgePoint.Grp_code;
                 __knowledgePoint.Attr = this.QuestionKnowledgePoint.Attr;
+                __knowledgePoint.Cat = this.QuestionKnowledgePoint.Cat;
 
                 // New lists are built so that adding or removing tags on the copy leaves the
                 // source unchanged. Knowledge and KnowledgeBlock must be non-null here, or the

@@ -117,7 +117,9 @@ namespace PowerClickPpt2007
                 if (this.cboOptions.SelectedItemIndex == 0)
                 {
                     this.cboOptions.SelectedItemIndex = 1;
+                    this.op.questionItem.QuestionOrder = this.cboOptions.SelectedItemIndex + 1;
                     this.ChkboxAllUncheck();
+                    this.op.questionItem.CorrectStringAnswer = "";
                     this.ChkboxEnable(9, false);
                     this.ChkboxEnable(this.cboOptions.SelectedItemIndex + 1, true);
                 }
@@ -139,6 +141,7 @@ namespace PowerClickPpt2007
         private void cboOptions_SelectionChanged(object sender, RibbonControlEventArgs e)
         {
             this.ChkboxAllUncheck();
+            this.op.questionItem.CorrectStringAnswer = "";
             // ChkboxEnable is cumulative, so all nine boxes are disabled first and then boxes 1 to
             // n are enabled; index 3 enables chk1 to chk4.
             this.ChkboxEnable(9, false);
@@ -150,6 +153,7 @@ namespace PowerClickPpt2007
             if (this.cboOptions.SelectedItemIndex == 0)
             {
                 this.cboAnswerType.SelectedItemIndex = 0;
+                this.op.questionItem.QuestionAnswerType = EQuestionAnswerType.SingleChoice;
             }
             this.op.WriteToNotespage(this.CurSlideNum);
         }
@@ -740,18 +744,21 @@ namespace PowerClickPpt2007
             this.lblSubject.Label = "科目";
             this.lblSubject.Name = "lblSubject";
             this.lblSubject.Text = null;
+            this.lblSubject.TextChanged += new EventHandler<RibbonControlEventArgs>(this.lblSubject_TextChanged);
             // 
             // lblBlock
             // 
             this.lblBlock.Label = "知識塊";
             this.lblBlock.Name = "lblBlock";
             this.lblBlock.Text = null;
+            this.lblBlock.TextChanged += new EventHandler<RibbonControlEventArgs>(this.lblBlock_TextChanged);
             // 
             // lblStandard
             // 
             this.lblStandard.Label = "知識點";
             this.lblStandard.Name = "lblStandard";
             this.lblStandard.Text = null;
+            this.lblStandard.TextChanged += new EventHandler<RibbonControlEventArgs>(this.lblStandard_TextChanged);
             // 
             // EvlaRia2
             // 
@@ -1010,6 +1017,22 @@ namespace PowerClickPpt2007
             // another.
             this.op = new PptMetaOperation(activePresentation, this.CurSlideNum);
             this.DisplayCurSlideXML();
+        }
+
+        /// <summary>
+        /// Binds the ribbon to the running PowerPoint: strings, drop-down items, button titles and
+        /// the companion program path, then the events that show the current slide's settings.
+        /// </summary>
+        private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
+        {
+            this.oPPT = new Microsoft.Office.Interop.PowerPoint.ApplicationClass();
+            this.LoadString();
+            this.LoadComboBox();
+            this.SetButtonTitle();
+            this.LoadHiTeachPath();
+            this.oPPT.NewPresentation += new Microsoft.Office.Interop.PowerPoint.EApplication_NewPresentationEventHandler(this.NewPresentation);
+            this.oPPT.PresentationOpen += new Microsoft.Office.Interop.PowerPoint.EApplication_PresentationOpenEventHandler(this.PresentationOpen);
+            this.oPPT.SlideSelectionChanged += new Microsoft.Office.Interop.PowerPoint.EApplication_SlideSelectionChangedEventHandler(this.SlideSelectionChanged);
         }
 
         /// <summary>
