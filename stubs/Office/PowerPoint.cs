@@ -60,7 +60,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         // Host side: the user makes a new presentation of one slide with empty notes.
-        public Presentation CreatePresentation()
+        public void CreatePresentation()
         {
             Presentation pres = new Presentation("");
             Activate(pres);
@@ -68,7 +68,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             {
                 newPresentation(pres);
             }
-            return pres;
         }
 
         // Host side: the user goes to slide number (from 1) of the active presentation.
