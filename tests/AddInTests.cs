@@ -30,17 +30,17 @@ public class AddInTests
     }
 
     [Theory]
-    [InlineData("Plain notes", "enabled=1")]
-    [InlineData("", "enabled=")]
-    [InlineData("<POWERCLICK>1</POWERCLICK>", "enabled=")]
-    [InlineData("<POWERCLICK><OPTION>3</OPTION><POINT>2</POINT></POWERCLICK>", "enabled=")]
-    [InlineData("<POWERCLICK><OPTION>3</OPTION><ANSWER>1</POWERCLICK>", "enabled=")]
-    [InlineData("<powerclick><option>3</option><point>2</point></powerclick>", "enabled=")]
-    public void NotesWithoutALegalBlockShowTheDefaults(string notes, string enabled)
+    [InlineData("Plain notes")]
+    [InlineData("")]
+    [InlineData("<POWERCLICK>1</POWERCLICK>")]
+    [InlineData("<POWERCLICK><OPTION>3</OPTION><POINT>2</POINT></POWERCLICK>")]
+    [InlineData("<POWERCLICK><OPTION>3</OPTION><ANSWER>1</POWERCLICK>")]
+    [InlineData("<powerclick><option>3</option><point>2</point></powerclick>")]
+    public void NotesWithoutALegalBlockShowTheDefaults(string notes)
     {
         AddInHost host = new AddInHost(Block, notes);
         host.App.GoToSlide(2);
-        Assert.Equal(Defaults + " " + enabled, host.State().Substring(0, Defaults.Length + enabled.Length + 1));
+        Assert.StartsWith(Defaults + " enabled= ", host.State());
         Assert.Equal("", host.Control<RibbonEditBox>("lblSubject").Text ?? "");
     }
 

@@ -509,6 +509,11 @@ class PptMetaOperation : System.IDisposable
 						return;
 					}
 				}
+				else
+				{
+					// 任何大小写都没有PowerClick元素:XML信息不合法!
+					bIsNotesXMLLegal = false;
+				}
 			}
 		}
 		catch(System.Exception er)
