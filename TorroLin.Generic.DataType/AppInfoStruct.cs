@@ -99,7 +99,7 @@ namespace TorroLin.Generic.DataType
                 // Only the low byte of the address is kept, so ID is always 0 to 255. For example,
                 // Mac 0x12AB34 gives ID 0x34, which is 52. Two remotes whose addresses share the
                 // low byte get the same ID.
-                return Convert.ToInt32(iMac & 0xFF);
+                return iMac & 0xFF;
             }
         }
         
@@ -751,7 +751,7 @@ namespace TorroLin.Generic.DataType
             {
                 if (this.Count != 0)
                 {
-                    this[Count - 1] = (int)value;
+                    this[Count - 1] = value;
                 }
             }
             get
@@ -759,7 +759,7 @@ namespace TorroLin.Generic.DataType
                 int last = -1;
                 if (this.Count != 0)
                 {
-                    last = (int)this[Count - 1];
+                    last = this[Count - 1];
                     
                 }
                 return last;
@@ -2202,7 +2202,7 @@ namespace TorroLin.Generic.DataType
             {
                 if (this.Count != 0)
                 {
-                    this[Count - 1] = (int)value;
+                    this[Count - 1] = value;
                 }
             }
             get
@@ -2210,7 +2210,7 @@ namespace TorroLin.Generic.DataType
                 int last = -1;
                 if (this.Count != 0)
                 {
-                    last = (int)this[Count - 1];
+                    last = this[Count - 1];
 
                 }
                 return last;
@@ -2323,7 +2323,7 @@ namespace TorroLin.Generic.DataType
             {
                 if (this.Count != 0)
                 {
-                    this[Count - 1] = (int)value;
+                    this[Count - 1] = value;
                 }
             }
             get
@@ -2331,7 +2331,7 @@ namespace TorroLin.Generic.DataType
                 int last = -1;
                 if (this.Count != 0)
                 {
-                    last = (int)this[Count - 1];
+                    last = this[Count - 1];
 
                 }
                 return last;
@@ -2399,7 +2399,7 @@ namespace TorroLin.Generic.DataType
         /// <summary>
         /// Basic serial number.
         /// </summary>
-        private int iPrimaryNumber = (int)-1;
+        private int iPrimaryNumber = -1;
 
         /// <summary>
         /// Basic serial number.
@@ -2423,7 +2423,7 @@ namespace TorroLin.Generic.DataType
         /// <summary>
         /// Time serial number.
         /// </summary>
-        private int iSecondaryNumber = (int)-1;
+        private int iSecondaryNumber = -1;
 
         /// <summary>
         /// Time serial number.
@@ -2446,7 +2446,7 @@ namespace TorroLin.Generic.DataType
         /// <summary>
         /// Question serial number.
         /// </summary>
-        private int iThirdNumber = (int)-1;
+        private int iThirdNumber = -1;
 
         /// <summary>
         /// Question serial number.

@@ -268,60 +268,60 @@ namespace TorroLin.Generic.DataType
             // Unanswered, so the copy can be placed in a new list and asked again. AnswersIndex
             // and the snapshot collection are not carried over, so the copy keeps the empty ones
             // its constructor made.
-            QuestionItem source = new QuestionItem();
+            QuestionItem copy = new QuestionItem();
 
-            source.QuestionIndex = 0;
-            source.QuestionID = 0;
-            source.QuestionOrder = 0;
-            source.UID = this.UID;
-            source.Stem = this.Stem;
-            source.Point = this.Point;
-            source.TotalAnsweredMemberCount = 0;
-            source.CorrectStringAnswer = this.CorrectStringAnswer;
-            source.Subject = this.Subject;
-            source.Concept = this.Concept;
-            source.Explain = this.Explain;
-            source.DifficultyLevel = this.DifficultyLevel;
-            source.KnowledgeLevel = this.KnowledgeLevel;
-            source.Keyword = this.Keyword;
-            source.Attachment = this.Attachment;
-            source.Link = this.Link;
-            source.ContentQuestionType = this.ContentQuestionType;
-            source.QuestionAnswerType = this.QuestionAnswerType;
-            source.QuestionAnsweredState = EQuestionAnsweredState.Unanswered;
+            copy.QuestionIndex = 0;
+            copy.QuestionID = 0;
+            copy.QuestionOrder = 0;
+            copy.UID = this.UID;
+            copy.Stem = this.Stem;
+            copy.Point = this.Point;
+            copy.TotalAnsweredMemberCount = 0;
+            copy.CorrectStringAnswer = this.CorrectStringAnswer;
+            copy.Subject = this.Subject;
+            copy.Concept = this.Concept;
+            copy.Explain = this.Explain;
+            copy.DifficultyLevel = this.DifficultyLevel;
+            copy.KnowledgeLevel = this.KnowledgeLevel;
+            copy.Keyword = this.Keyword;
+            copy.Attachment = this.Attachment;
+            copy.Link = this.Link;
+            copy.ContentQuestionType = this.ContentQuestionType;
+            copy.QuestionAnswerType = this.QuestionAnswerType;
+            copy.QuestionAnsweredState = EQuestionAnsweredState.Unanswered;
             // Rebuilding through FromSeconds rounds to whole milliseconds, so 30.0004 s becomes 30
             // s. Unlike spend time, the duration itself is kept.
-            source.QuestionDurationTime = TimeSpan.FromSeconds(this.QuestionDurationTime.TotalSeconds);
-            source.QuestionSpendTime = TimeSpan.FromSeconds(0);
+            copy.QuestionDurationTime = TimeSpan.FromSeconds(this.QuestionDurationTime.TotalSeconds);
+            copy.QuestionSpendTime = TimeSpan.FromSeconds(0);
 
             // Each option goes through its own Copy, so the two questions hold separate option
             // lists.
             foreach (OptionItem oInfo in this.OptionsList)
             {
-                source.OptionsList.Add(oInfo.Copy());
+                copy.OptionsList.Add(oInfo.Copy());
             }
             // Correct answers are option indexes. Copying the ints into the copy's own collection
             // means editing one question's answer key leaves the other unchanged.
             foreach (int optionAns in this.CorrectOptionAnswers)
             {
-                source.CorrectOptionAnswers.Add(optionAns);
+                copy.CorrectOptionAnswers.Add(optionAns);
             }
 
             // The three parts go one by one into the serial number the constructor made, so the
             // two questions never share one serial number object.
-            source.SerialNumber.PrimaryNumber = this.SerialNumber.PrimaryNumber;
-            source.SerialNumber.SecondaryNumber = this.SerialNumber.SecondaryNumber;
-            source.SerialNumber.ThirdNumber = this.SerialNumber.ThirdNumber;
+            copy.SerialNumber.PrimaryNumber = this.SerialNumber.PrimaryNumber;
+            copy.SerialNumber.SecondaryNumber = this.SerialNumber.SecondaryNumber;
+            copy.SerialNumber.ThirdNumber = this.SerialNumber.ThirdNumber;
 
             // A null knowledge point stays null on the copy, because the constructor does not
             // create one.
             if (this.QuestionKnowledgePoint != null)
             {
-                KnowledgePointStruct __knowledgePoint = new KnowledgePointStruct();
-                __knowledgePoint.Country = this.QuestionKnowledgePoint.Country;
-                __knowledgePoint.Grp_code = this.QuestionKnowledgePoint.Grp_code;
-                __knowledgePoint.Attr = this.QuestionKnowledgePoint.Attr;
-                __knowledgePoint.Cat = this.QuestionKnowledgePoint.Cat;
+                KnowledgePointStruct knowledgePoint = new KnowledgePointStruct();
+                knowledgePoint.Country = this.QuestionKnowledgePoint.Country;
+                knowledgePoint.Grp_code = this.QuestionKnowledgePoint.Grp_code;
+                knowledgePoint.Attr = this.QuestionKnowledgePoint.Attr;
+                knowledgePoint.Cat = this.QuestionKnowledgePoint.Cat;
 
                 // New lists are built so that adding or removing tags on the copy leaves the
                 // source unchanged. Knowledge and KnowledgeBlock must be non-null here, or the
@@ -331,24 +331,24 @@ namespace TorroLin.Generic.DataType
                 {
                     kList.Add(item);
                 }
-                __knowledgePoint.Knowledge = kList;
+                knowledgePoint.Knowledge = kList;
 
                 List<struct_knowledgeblock> kbList = new List<struct_knowledgeblock>();
                 foreach (struct_knowledgeblock item in this.QuestionKnowledgePoint.KnowledgeBlock)
                 {
                     kbList.Add(item);
                 }
-                __knowledgePoint.KnowledgeBlock = kbList;
+                knowledgePoint.KnowledgeBlock = kbList;
 
-                __knowledgePoint.IsUserDefinedGrp = this.QuestionKnowledgePoint.IsUserDefinedGrp;
-                __knowledgePoint.IsUserDefinedknowledge = this.QuestionKnowledgePoint.IsUserDefinedknowledge;
-                __knowledgePoint.UserDefinedGrp = this.QuestionKnowledgePoint.UserDefinedGrp;
-                __knowledgePoint.UserDefinedKnowledge = this.QuestionKnowledgePoint.UserDefinedKnowledge;
-                __knowledgePoint.UserDefinedKnowledgeBlock = this.QuestionKnowledgePoint.UserDefinedKnowledgeBlock;
-                __knowledgePoint.Resource = this.QuestionKnowledgePoint.Resource;
-                source.QuestionKnowledgePoint = __knowledgePoint;
+                knowledgePoint.IsUserDefinedGrp = this.QuestionKnowledgePoint.IsUserDefinedGrp;
+                knowledgePoint.IsUserDefinedknowledge = this.QuestionKnowledgePoint.IsUserDefinedknowledge;
+                knowledgePoint.UserDefinedGrp = this.QuestionKnowledgePoint.UserDefinedGrp;
+                knowledgePoint.UserDefinedKnowledge = this.QuestionKnowledgePoint.UserDefinedKnowledge;
+                knowledgePoint.UserDefinedKnowledgeBlock = this.QuestionKnowledgePoint.UserDefinedKnowledgeBlock;
+                knowledgePoint.Resource = this.QuestionKnowledgePoint.Resource;
+                copy.QuestionKnowledgePoint = knowledgePoint;
             }
-            return source;
+            return copy;
         }
 
         #endregion
