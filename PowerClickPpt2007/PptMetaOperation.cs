@@ -11,7 +11,7 @@ class PptMetaOperation : System.IDisposable
 	// 处理小组问题结构
 	private TorroLin.Generic.DataType.QuestionGroupItem groupQuestion = null;
 
-	public TorroLin.Generic.DataType.QuestionGroupItem QuestuionGroup
+	public TorroLin.Generic.DataType.QuestionGroupItem QuestionGroup
 	{
 		get 
 		{
@@ -62,8 +62,7 @@ class PptMetaOperation : System.IDisposable
 
 		questionItem.QuestionAnswerType = TorroLin.Generic.DataType.EQuestionAnswerType.SingleAnswer;
 
-		TorroLin.Generic.DataType.KnowledgePointStruct kps = new TorroLin.Generic.DataType.KnowledgePointStruct();
-		questionItem.QuestionKnowledgePoint = kps;
+		questionItem.QuestionKnowledgePoint = new TorroLin.Generic.DataType.KnowledgePointStruct();
 
 		// 加载指定页的备注页
 		LoadSlideNotesPage(TargetPresentation, i);
@@ -317,22 +316,19 @@ class PptMetaOperation : System.IDisposable
 						// when it is not null.
 						if (xmlNode != null)
 						{
-							XmlElement element = (XmlElement)xmlNode;
-							questionItem.QuestionKnowledgePoint.UserDefinedGrp = element.InnerText;  // 第一级知识点
+							questionItem.QuestionKnowledgePoint.UserDefinedGrp = xmlNode.InnerText;  // 第一级知识点
 						}
 
 						xmlNode = xmlRoot.SelectSingleNode("BLOCK");
 						if (xmlNode != null)
 						{
-							XmlElement element = (XmlElement)xmlNode;
-							questionItem.QuestionKnowledgePoint.UserDefinedKnowledgeBlock = element.InnerText;	// 第二级知识点
+							questionItem.QuestionKnowledgePoint.UserDefinedKnowledgeBlock = xmlNode.InnerText;	// 第二级知识点
 						}
 
 						xmlNode = xmlRoot.SelectSingleNode("STANDARD");
 						if (xmlNode != null)
 						{
-							XmlElement element = (XmlElement)xmlNode;
-							questionItem.QuestionKnowledgePoint.UserDefinedKnowledge = element.InnerText;		// 第三级知识点
+							questionItem.QuestionKnowledgePoint.UserDefinedKnowledge = xmlNode.InnerText;		// 第三级知识点
 						}
 					}
 					catch (System.Xml.XmlException er)
@@ -478,22 +474,19 @@ class PptMetaOperation : System.IDisposable
 							xmlNode = xmlRoot.SelectSingleNode("SUBJECT");
 							if (xmlNode != null)
 							{
-								XmlElement element = (XmlElement)xmlNode;
-								questionItem.QuestionKnowledgePoint.UserDefinedGrp = element.InnerText;  // 第一级知识点
+								questionItem.QuestionKnowledgePoint.UserDefinedGrp = xmlNode.InnerText;  // 第一级知识点
 							}
 
 							xmlNode = xmlRoot.SelectSingleNode("BLOCK");
 							if (xmlNode != null)
 							{
-								XmlElement element = (XmlElement)xmlNode;
-								questionItem.QuestionKnowledgePoint.UserDefinedKnowledgeBlock = element.InnerText;	// 第二级知识点
+								questionItem.QuestionKnowledgePoint.UserDefinedKnowledgeBlock = xmlNode.InnerText;	// 第二级知识点
 							}
 
 							xmlNode = xmlRoot.SelectSingleNode("STANDARD");
 							if (xmlNode != null)
 							{
-								XmlElement element = (XmlElement)xmlNode;
-								questionItem.QuestionKnowledgePoint.UserDefinedKnowledge = element.InnerText;		// 第三级知识点
+								questionItem.QuestionKnowledgePoint.UserDefinedKnowledge = xmlNode.InnerText;		// 第三级知识点
 							}
 						}
 						catch (System.Xml.XmlException er)
@@ -646,10 +639,7 @@ class PptMetaOperation : System.IDisposable
 		// 重新加载每一页的备注页
 		CurNotesPage = presentation.Slides[i].NotesPage;
 
-		// 重新加载
-		Microsoft.Office.Interop.PowerPoint.Slide mySlide = presentation.Slides[i];
-
 		// 将组装好的XML写入备注页的第二个文本框
-		mySlide.NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text = xmlDoc.InnerXml;
+		presentation.Slides[i].NotesPage.Shapes.Placeholders[2].TextFrame.TextRange.Text = xmlDoc.InnerXml;
 	}
 }

@@ -477,8 +477,7 @@ namespace PowerClickPpt2007
                 // followed by the separator the loop looks for.
                 if (this.op.questionItem.CorrectStringAnswer != "")
                 {
-                    string correctStringAnswer = this.op.questionItem.CorrectStringAnswer;
-                    correctStringAnswer = correctStringAnswer + ",";
+                    string correctStringAnswer = this.op.questionItem.CorrectStringAnswer + ",";
                     int startIndex = 0;
                     int index = 0;
                     while (index != -1)
@@ -488,36 +487,35 @@ namespace PowerClickPpt2007
                         {
                             // Only the first character of each entry is read, so entries must be
                             // the single digits 1 to 9; a non-digit makes Convert.ToInt32 throw.
-                            string s = correctStringAnswer.Substring(startIndex, 1);
-                            this.ChkboxCheck(Convert.ToInt32(s), true);
+                            this.ChkboxCheck(Convert.ToInt32(correctStringAnswer.Substring(startIndex, 1)), true);
                             startIndex = index + 1;
                         }
                     }
                 }
                 // Maps the stored duration onto the six items from 30 to 180 seconds; 90 seconds
                 // selects index 2.
-                string str = this.op.questionItem.QuestionDurationTime.TotalSeconds.ToString();
-                if (str == "30")
+                string seconds = this.op.questionItem.QuestionDurationTime.TotalSeconds.ToString();
+                if (seconds == "30")
                 {
                     this.cboTime.SelectedItemIndex = 0;
                 }
-                else if (str == "60")
+                else if (seconds == "60")
                 {
                     this.cboTime.SelectedItemIndex = 1;
                 }
-                else if (str == "90")
+                else if (seconds == "90")
                 {
                     this.cboTime.SelectedItemIndex = 2;
                 }
-                else if (str == "120")
+                else if (seconds == "120")
                 {
                     this.cboTime.SelectedItemIndex = 3;
                 }
-                else if (str == "150")
+                else if (seconds == "150")
                 {
                     this.cboTime.SelectedItemIndex = 4;
                 }
-                else if (str == "180")
+                else if (seconds == "180")
                 {
                     this.cboTime.SelectedItemIndex = 5;
                 }
@@ -1008,10 +1006,8 @@ namespace PowerClickPpt2007
         private void ParseCurSlide()
         {
             Microsoft.Office.Interop.PowerPoint.Presentation activePresentation = this.oPPT.ActivePresentation;
-            Microsoft.Office.Interop.PowerPoint.DocumentWindow activeWindow = activePresentation.Application.ActiveWindow;
-            Microsoft.Office.Interop.PowerPoint.View view = activeWindow.View;
             // Assumes the active view shows a slide; the cast fails for a view without one.
-            Microsoft.Office.Interop.PowerPoint.Slide slide = (Microsoft.Office.Interop.PowerPoint.Slide) view.Slide;
+            Microsoft.Office.Interop.PowerPoint.Slide slide = (Microsoft.Office.Interop.PowerPoint.Slide) activePresentation.Application.ActiveWindow.View.Slide;
             this.CurSlideNum = slide.SlideNumber;
             // A new operation object per slide, so nothing edited on one slide is carried into
             // another.
